@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Net;
+using System.Net.Sockets;
 using Microsoft.Phone.Controls;
 using Xunit;
 
@@ -24,6 +25,19 @@ public class MainPageTests
         }
         return printed.ToString( );
     }
+
+    // The stand-in web services, started once on a free port; the phone's requests go to them as to a proxy.
+    static readonly Lazy<int> web = new Lazy<int>(( ) =>
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start( );
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop( );
+        WebServices.Start(port);
+        return port;
+    });
+
+    internal static void UseStandInWeb( ) => WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + web.Value);
 
     static object SoundSetting => IsolatedStorageSettings.ApplicationSettings["SoundSetting"];
 
@@ -48,6 +62,15 @@ public class MainPageTests
         Assert.Equal(false, SoundSetting);
         Run("");
         Assert.Equal(false, SoundSetting);
+    }
+
+    [Fact]
+    public void LookUpLoadsTheDictionaryPage( )
+    {
+        UseStandInWeb( );
+        string printed = Run("type textBox1 hello\nkey textBox1 Enter\nshow\n");
+        Assert.Contains("webBrowser1: WebBrowser, opacity 1, http://dict.youdao.com/m/search?q=hello, page \"hello\"", printed);
+        Assert.Contains("Bar1: ProgressBar, opacity 0\n", printed);
     }
 
     [Fact]
