@@ -173,7 +173,13 @@ namespace 有道词典
             }
         }
 
-        
+        //打开在线翻译页面
+        private void ApplicationBarIconButton_Click_1( object sender, EventArgs e )
+        {
+            if (Sound) effectPress.Play();
+            NavigationService.Navigate(new Uri("/Stc.xaml", UriKind.Relative));
+        }
+
         private void ApplicationBarIconButton_Click_4( object sender, EventArgs e )
         {
             if (Sound) effectAbout.Play();

@@ -4,11 +4,13 @@ using Microsoft.Xna.Framework.Audio;
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Net;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
+using System.Xml.Linq;
 using 有道词典.TranslatorService;
 
 namespace 有道词典
@@ -147,8 +149,18 @@ namespace 有道词典
             // The query is assembled from fromlang, tolang and the raw input text. Per the
             // existing note, the reply is expected as XML.
             Uri = "http://api.microsofttranslator.com/V2/Http.svc/Translate?appId=YOUR_APP_ID&from=" + fromlang + "&to=" + tolang + "&text=" + txtInput.Text;//查询参数，返回XML代码
+            WebClient client = new WebClient();
+            client.DownloadStringCompleted += client_DownloadStringCompleted;
+            client.DownloadStringAsync(new Uri(Uri));
             effectLoaded.Play();
         }        
+
+        //显示翻译结果
+        private void client_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
+        {
+            if (e.Error == null)
+                txtOutput.Text = XElement.Parse(e.Result).Value;
+        }
         
     }
 }

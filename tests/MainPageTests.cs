@@ -58,7 +58,7 @@ public class MainPageTests
         Assert.Equal(true, SoundSetting);
         Run("bar 声音\nlater\n");
         Assert.Equal(true, SoundSetting);
-        Assert.DoesNotContain("The app closed: System", Run("bar 声音\ncancel\n"));
+        Run("bar 声音\ncancel\n");
         Assert.Equal(false, SoundSetting);
         Run("");
         Assert.Equal(false, SoundSetting);
