@@ -52,7 +52,7 @@ namespace 有道词典
         protected override void OnBackKeyPress( System.ComponentModel.CancelEventArgs e )
         {
             effectExit.Play();
-            throw new Exception( );
+            while (NavigationService.CanGoBack) NavigationService.RemoveBackEntry(); //清空返回栈，返回键便正常退出程序
         }
 
 

@@ -69,8 +69,8 @@ public class StcTests
     }
 
     [Fact]
-    public void BackOnStcClosesTheApp( )
+    public void BackOnStcClosesTheAppNormally( )
     {
-        Assert.Contains("The app closed: System.Exception", Run("bar 翻译\nback\n"));
+        Assert.EndsWith("The app closed: the back key on its first page.\n", Run("bar 翻译\nbar 查词\nbar 翻译\nback\n"));
     }
 }

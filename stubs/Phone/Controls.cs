@@ -109,6 +109,10 @@ namespace System.Windows.Navigation
         internal NavigationService( PhoneApplicationFrame frame ) { this.frame = frame; }
 
         public bool Navigate( Uri source ) => frame.Navigate(source);
+
+        public bool CanGoBack => frame.CanGoBack;
+
+        public void RemoveBackEntry( ) => frame.RemoveBackEntry( );
     }
 
     public class NavigationEventArgs : EventArgs

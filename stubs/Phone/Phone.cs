@@ -43,6 +43,10 @@ namespace Microsoft.Phone.Controls
             return true;
         }
 
+        internal bool CanGoBack => backStack.Count > 0;
+
+        internal void RemoveBackEntry( ) => backStack.Pop( );
+
         // The back key: the page may cancel it; otherwise the frame goes back, or on the first page the app closes.
         internal bool BackKey( )
         {
