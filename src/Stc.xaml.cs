@@ -146,9 +146,9 @@ namespace 有道词典
         private void btnTranslate_Click(object sender, RoutedEventArgs e)
         {
             effectPress.Play();
-            // The query is assembled from fromlang, tolang and the raw input text. Per the
+            // The query is assembled from fromlang, tolang and the escaped input text. Per the
             // existing note, the reply is expected as XML.
-            Uri = "http://api.microsofttranslator.com/V2/Http.svc/Translate?appId=YOUR_APP_ID&from=" + fromlang + "&to=" + tolang + "&text=" + txtInput.Text;//查询参数，返回XML代码
+            Uri = "http://api.microsofttranslator.com/V2/Http.svc/Translate?appId=YOUR_APP_ID&from=" + fromlang + "&to=" + tolang + "&text=" + System.Uri.EscapeDataString(txtInput.Text);//查询参数，返回XML代码
             WebClient client = new WebClient();
             client.DownloadStringCompleted += client_DownloadStringCompleted;
             client.DownloadStringAsync(new Uri(Uri));
