@@ -24,13 +24,13 @@ namespace 有道词典
         string Uri = null;
         
        //声音文件
-        SoundEffect effectAbout = SoundEffect.FromStream(TitleContainer.OpenStream("sound/About.wav"));
-        SoundEffect effectClear = SoundEffect.FromStream(TitleContainer.OpenStream("sound/Clear.wav"));
-        SoundEffect effectLoaded = SoundEffect.FromStream(TitleContainer.OpenStream("sound/Loaded.wav"));
-        SoundEffect effectNetwork = SoundEffect.FromStream(TitleContainer.OpenStream("sound/Network.wav"));
-        SoundEffect effectPress = SoundEffect.FromStream(TitleContainer.OpenStream("sound/Press.wav"));
-        SoundEffect effectNowords = SoundEffect.FromStream(TitleContainer.OpenStream("sound/NoWords.wav"));
-        SoundEffect effectExit = SoundEffect.FromStream(TitleContainer.OpenStream("sound/Exit.wav"));
+        static SoundEffect effectAbout = SoundEffect.FromStream(TitleContainer.OpenStream("sound/About.wav"));
+        static SoundEffect effectClear = SoundEffect.FromStream(TitleContainer.OpenStream("sound/Clear.wav"));
+        static SoundEffect effectLoaded = SoundEffect.FromStream(TitleContainer.OpenStream("sound/Loaded.wav"));
+        static SoundEffect effectNetwork = SoundEffect.FromStream(TitleContainer.OpenStream("sound/Network.wav"));
+        static SoundEffect effectPress = SoundEffect.FromStream(TitleContainer.OpenStream("sound/Press.wav"));
+        static SoundEffect effectNowords = SoundEffect.FromStream(TitleContainer.OpenStream("sound/NoWords.wav"));
+        static SoundEffect effectExit = SoundEffect.FromStream(TitleContainer.OpenStream("sound/Exit.wav"));
 
         public Stc()
         {
