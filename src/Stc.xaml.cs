@@ -21,7 +21,7 @@ namespace 有道词典
         string fromlang = "en";
         string tolang = "zh-chs";
         string toggle = null;
-        string Uri = null;
+        string uri = null;
         
        //声音文件
         static SoundEffect effectAbout = SoundEffect.FromStream(TitleContainer.OpenStream("sound/About.wav"));
@@ -146,12 +146,12 @@ namespace 有道词典
         private void btnTranslate_Click(object sender, RoutedEventArgs e)
         {
             effectPress.Play();
-            // The query is assembled from fromlang, tolang and the escaped input text. Per the
-            // existing note, the reply is expected as XML.
-            Uri = "http://api.microsofttranslator.com/V2/Http.svc/Translate?appId=YOUR_APP_ID&from=" + fromlang + "&to=" + tolang + "&text=" + System.Uri.EscapeDataString(txtInput.Text);//查询参数，返回XML代码
+            // The query is assembled from fromlang, tolang and the escaped input text. The reply
+            // is expected as XML.
+            uri = "http://api.microsofttranslator.com/V2/Http.svc/Translate?appId=YOUR_APP_ID&from=" + fromlang + "&to=" + tolang + "&text=" + Uri.EscapeDataString(txtInput.Text);//查询参数，返回XML代码
             WebClient client = new WebClient();
             client.DownloadStringCompleted += client_DownloadStringCompleted;
-            client.DownloadStringAsync(new Uri(Uri));
+            client.DownloadStringAsync(new Uri(uri));
             effectLoaded.Play();
         }        
 
