@@ -119,7 +119,6 @@ namespace 有道词典
         /// <param name="e"></param>
         private void textBox1_KeyDown( object sender, KeyEventArgs e )
         {
-            string a;           
             if ( e.Key == Key.Enter )//判断是否按下回车键，若是则执行查询并进行判断是否进行了输入及输入错误
             {
                 // Moving focus off the text box closes the on-screen keyboard, so the result area
@@ -129,13 +128,12 @@ namespace 有道词典
                 // EscapeDataString percent-encodes the typed word, so spaces, '&' and Chinese
                 // characters stay inside the q parameter instead of breaking the query string.
                 string uri = "http://dict.youdao.com/m/search?q=" + Uri.EscapeDataString(textBox1.Text);
-                a = textBox1.Text;
                 int i = 1;
                 string spaces = "";
                 // Ends early only when the text equals "" or a run of one to nine spaces. For
                 // example, "  " matches at i=3. Any other text runs the loop to i=11 and goes on
                 // to the lookup.
-                for ( ; a != spaces && i <= 10; i++ )//判断输入为空或全是空格的话显示错误
+                for ( ; textBox1.Text != spaces && i <= 10; i++ )//判断输入为空或全是空格的话显示错误
                 {
                     spaces += " ";//逐一增加空格进行比较
                 }
